@@ -55,17 +55,12 @@ public class CameraEnvironmentSettings : MonoBehaviour {
                 previousHaloStrength = RenderSettings.haloStrength;
                 previousFlareStrength = RenderSettings.flareStrength;
 
-                // With fog off, ambient light, halo and flare also keep the scene's values; only
-                // the skybox changes.
-                if (fog)
-                {
-                    RenderSettings.fog = fog;
-                    RenderSettings.fogColor = fogColor;
-                    RenderSettings.fogDensity = fogDensity;
-                    RenderSettings.ambientLight = ambientLight;
-                    RenderSettings.haloStrength = haloStrength;
-                    RenderSettings.flareStrength = flareStrength;
-                }
+                RenderSettings.fog = fog;
+                RenderSettings.fogColor = fogColor;
+                RenderSettings.fogDensity = fogDensity;
+                RenderSettings.ambientLight = ambientLight;
+                RenderSettings.haloStrength = haloStrength;
+                RenderSettings.flareStrength = flareStrength;
         }
 
         //swapping the settings back after rendering the camera
