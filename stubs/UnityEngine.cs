@@ -1,4 +1,4 @@
-// A stand-in for the Unity engine: the members src/ calls and the plumbing example/ needs; no rendering.
+// A stand-in for the Unity engine: the members src/ calls and the plumbing example/ needs; no rendering, physics or collisions.
 using System;
 using System.Collections.Generic;
 using System.Linq;
