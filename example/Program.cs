@@ -99,7 +99,7 @@ public static class Program {
 				c.GetType ().GetMethod (method, BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke (c, null);
 	}
 
-	static GameObject Find (string name) { return GameObject.all.Find (o => o.name == name); }
+	public static GameObject Find (string name) { return GameObject.all.Find (o => o.name == name); }
 
 	static string Fog () {
 		return $"fog {(RenderSettings.fog ? "on" : "off")} {RenderSettings.fogColor} sky {RenderSettings.skybox.GetColor ("_SkyTint")}";

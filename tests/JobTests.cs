@@ -4,8 +4,6 @@ using Xunit;
 
 public class JobTests {
 
-	static GameObject Find (string name) { return GameObject.all.Find (o => o.name == name); }
-
 	static void StartGame () {
 		Program.BuildTitle ();
 		Program.Frame ("Jump");
@@ -15,11 +13,11 @@ public class JobTests {
 	[Fact]
 	public void TitleShowsPoststringThenLoadsOnceAndEscapeQuits () {
 		Program.BuildTitle ();
-		GameObject title = Find ("title");
+		GameObject title = Program.Find ("title");
 		Assert.StartsWith (title.GetComponent<TitleScript> ().poststring, Program.Frame ("Jump"));
 		Assert.Null (Application.levelRequested);
 		Program.Frame ("escape");
-		Assert.NotNull (Find ("player"));
+		Assert.NotNull (Program.Find ("player"));
 		Program.Call ("Update", new[] { title });
 		Assert.False (Application.quitRequested || Application.levelRequested != null);
 		Program.BuildTitle ();
@@ -30,8 +28,8 @@ public class JobTests {
 	[Fact]
 	public void PlayerWalksAlongItsFacingTurnsOnlyWhileMovingAndFalls () {
 		StartGame ();
-		Transform player = Find ("player").transform;
-		PlayerScript walk = Find ("player").GetComponent<PlayerScript> ();
+		Transform player = Program.Find ("player").transform;
+		PlayerScript walk = Program.Find ("player").GetComponent<PlayerScript> ();
 		float dt = Time.deltaTime;
 		Program.Frame ("Vertical=1");
 		Assert.Equal (walk.moveSpeed * dt, player.position.z, 4);
@@ -48,8 +46,8 @@ public class JobTests {
 	[Fact]
 	public void CameraTurnsWithThePlayerOnlyWhenRelative () {
 		StartGame ();
-		Transform player = Find ("player").transform;
-		CameraFollow follow = Find ("camera").GetComponent<CameraFollow> ();
+		Transform player = Program.Find ("player").transform;
+		CameraFollow follow = Program.Find ("camera").GetComponent<CameraFollow> ();
 		string shown = Program.Frame ("Vertical=1 Horizontal=1");
 		Assert.Contains ($"camera {player.position + player.TransformVector (follow.offset)} facing {player.TransformVector (follow.forward)}", shown);
 		follow.relative = false;
@@ -60,7 +58,7 @@ public class JobTests {
 	[Fact]
 	public void CameraRendersWithItsOwnEnvironmentAndTheSceneGetsItBack () {
 		StartGame ();
-		CameraEnvironmentSettings env = Find ("camera").GetComponent<CameraEnvironmentSettings> ();
+		CameraEnvironmentSettings env = Program.Find ("camera").GetComponent<CameraEnvironmentSettings> ();
 		Assert.Contains ($"render fog on {env.fogColor} sky {env.sky} | after fog off {RenderSettings.fogColor} sky {RenderSettings.skybox.GetColor ("_SkyTint")}", Program.Frame (""));
 		env.fog = false;
 		RenderSettings.fog = true;
@@ -75,8 +73,8 @@ public class JobTests {
 	[Fact]
 	public void CursorObjectOutlivesTheTitleAndKeepsTheCursorHidden () {
 		StartGame ();
-		Assert.NotNull (Find ("cursor"));
-		Assert.Null (Find ("title"));
+		Assert.NotNull (Program.Find ("cursor"));
+		Assert.Null (Program.Find ("title"));
 		Cursor.visible = true;
 		Assert.EndsWith ("cursor hidden", Program.Frame (""));
 	}
